@@ -46,9 +46,9 @@ namespace DataParallisem
         /// <summary>
         /// Calculate Some Opertion
         /// </summary>
-        public static void CalculateMyOperation(int values)
+        public static void CalculateMyOperation(int value)
         {
-            Console.WriteLine("Square root of {0} is {1}", values, values * values);
+            Console.WriteLine("Square root of {0} is {1}", value, value * value);
         }
 
         /// <summary>
